@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class BombExplosion : MonoBehaviour
+{
+    public string ENEMY_TAG = "Enemy";
+
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.gameObject.CompareTag(ENEMY_TAG))
+        {
+            // Every Enemy-tagged object needs a DestroyScript. Pooled enemies leave through
+            // PutMeInPool.die, and others are just deactivated.
+            other.gameObject.GetComponent<DestroyScript>().PlayEffect();
+            if (other.gameObject.GetComponent<PutMeInPool>())
+            {   other.gameObject.GetComponent<PutMeInPool>().die();  }
+            else
+            {   other.gameObject.SetActive(false);  }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class StartingAction : MonoBehaviour {
+    public float TimeScale = 1F;
+
+    public void Starting() {
+        Time.timeScale = TimeScale;
+    }
+}
