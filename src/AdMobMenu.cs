@@ -145,7 +145,7 @@ public class AdMobMenu : MonoBehaviour
     /// </summary>
     private void setHandlers()
     {
-        if (!AdMobUtilities.adMob.lastchanceEventHandlerSet)
+        if (!AdMobUtilities.adMob.rewardMenuEventHandlerSet)
         {
             AdMobUtilities.adMob.rewardBasedVideoMenu.OnAdRewarded += this.HandleAdRewarded;
             AdMobUtilities.adMob.rewardBasedVideoMenu.OnAdClosed += this.HandleAdClosed;

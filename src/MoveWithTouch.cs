@@ -1,4 +1,3 @@
-using Syvato.Scripts.Melbetec;
 using UnityEngine;
 using UnityEngine.Events;
 

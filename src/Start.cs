@@ -1,5 +1,5 @@
 using UnityEngine;
-using ItsHarshdeep.LoadingScene.Controller;
+using ItsSyvato.LoadingScene.Controller;
 
 public class Start : MonoBehaviour {
     void Awake () {

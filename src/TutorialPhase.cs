@@ -33,7 +33,8 @@ public class TutorialPhase : MonoBehaviour
 
         if (i < phases.Count)
         {
-            phases[prev].OnEnd.Invoke();
+            // From the start state (-1) there is no phase to end.
+            if (prev >= 0) phases[prev].OnEnd.Invoke();
             OnNext.Invoke();
             phases[i].OnStart.Invoke();
         }
@@ -78,7 +79,7 @@ public class TutorialPhase : MonoBehaviour
             OnNext.Invoke();
         }
 
-        phases[prev].OnEnd.Invoke();
+        if (prev >= 0) phases[prev].OnEnd.Invoke();
         i = to;
         phases[to].OnStart.Invoke();
 

@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>Runs a scene on the engine stand-in, with its own save folder.</summary>
+    public static class World
+    {
+        public static string NewSaveFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", folder);
+            Environment.SetEnvironmentVariable("ADS_OFFLINE", null);
+            return folder;
+        }
+
+        public static void Load(Action build)
+        {
+            HostHooks.Scenes["Test"] = build;
+            HostHooks.Launch("Test");
+        }
+
+        public static void Run(float seconds)
+        {
+            for (int i = 0; i < Math.Round(seconds * 60); i++) HostHooks.Step();
+        }
+    }
+}
