@@ -18,11 +18,11 @@ namespace Host
         bool mouseDown, mouseHeld, mouseUp;
         Vector2 mouse;
 
-        public Player(TextWriter output)
+        public Player(TextWriter output, string firstScene = "Start")
         {
             this.output = output;
             Scenes.Register();
-            HostHooks.Launch("Start");
+            HostHooks.Launch(firstScene);
         }
 
         bool ended;
@@ -127,16 +127,15 @@ namespace Host
                 Text text = o.GetComponent<Text>();
                 if (text != null && text.enabled) output.WriteLine("  text " + o.name + ": \"" + text.text + "\" " + text.color);
                 Image image = o.GetComponent<Image>();
-                if (image != null && image.enabled)
-                {
-                    Sprite shown = image.overrideSprite != null ? image.overrideSprite : image.sprite;
-                    float turn = o.transform.eulerAngles.z;
-                    output.WriteLine("  image " + o.name + ": " + (shown != null ? shown.name : "-") + (turn != 0 ? " turned " + turn.ToString("0") : ""));
-                }
+                Sprite shown = image == null || !image.enabled ? null : image.overrideSprite != null ? image.overrideSprite : image.sprite;
+                string look = shown == null ? "" : " [" + shown.name + (o.transform.eulerAngles.z != 0 ? " turned " + o.transform.eulerAngles.z.ToString("0") : "") + "]";
                 Button button = o.GetComponent<Button>();
-                if (button != null && button.enabled) output.WriteLine("  button " + o.name + (button.interactable ? "" : " (not interactable)"));
                 Toggle toggle = o.GetComponent<Toggle>();
-                if (toggle != null && toggle.enabled) output.WriteLine("  toggle " + o.name + ": " + (toggle.isOn ? "on" : "off"));
+                if (button != null && button.enabled) output.WriteLine("  button " + o.name + look + (button.interactable ? "" : " (not interactable)"));
+                else if (toggle != null && toggle.enabled) output.WriteLine("  toggle " + o.name + look + ": " + (toggle.isOn ? "on" : "off"));
+                else if (shown != null) output.WriteLine("  image " + o.name + look);
+                AudioSource source = o.GetComponent<AudioSource>();
+                if (source != null && source.clip != null) output.WriteLine("  audio " + o.name + ": " + source.clip.name + (source.isPlaying ? " playing" : " paused") + (source.mute ? ", muted" : ""));
                 Rigidbody2D body = o.GetComponent<Rigidbody2D>();
                 if (body != null) output.WriteLine("  body " + o.name + " at " + (Vector2)o.transform.position + " moving " + body.velocity);
             }

@@ -14,6 +14,7 @@ namespace Host
             Physics2D.IgnoreLayerCollision(8, 9);
             HostHooks.Scenes["Start"] = StartScene;
             HostHooks.Scenes["Splash"] = Splash;
+            HostHooks.Scenes["Main Menu"] = MainMenu;
         }
 
         /// <summary>Build index 0: routes the launch.</summary>
