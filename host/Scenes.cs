@@ -15,6 +15,7 @@ namespace Host
             HostHooks.Scenes["Start"] = StartScene;
             HostHooks.Scenes["Splash"] = Splash;
             HostHooks.Scenes["Main Menu"] = MainMenu;
+            HostHooks.Scenes["Game"] = Game;
         }
 
         /// <summary>Build index 0: routes the launch.</summary>

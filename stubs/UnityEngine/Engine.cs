@@ -205,6 +205,23 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>
+        /// As the editor's serializer leaves them: no public event, array, list or string field of a
+        /// new component is null.
+        /// </summary>
+        internal static void Serialize(Component c)
+        {
+            foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+            {
+                Type t = f.FieldType;
+                if (f.GetValue(c) != null || f.IsInitOnly) continue;
+                if (t == typeof(string)) f.SetValue(c, "");
+                else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
+                else if (typeof(UnityEventBase).IsAssignableFrom(t) || (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)))
+                    f.SetValue(c, Activator.CreateInstance(t));
+            }
+        }
+
         // ---- instantiate ----
 
         internal static T Instantiate<T>(T original, Transform parent, bool placed, Vector3 position) where T : Object

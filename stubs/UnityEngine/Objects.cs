@@ -75,6 +75,7 @@ namespace UnityEngine
                 if (!typeof(Transform).IsAssignableFrom(req.type) && FindComponent(req.type) == null)
                     AddComponent(req.type.IsAbstract ? typeof(BoxCollider2D) : req.type);
             Component c = (Component)Activator.CreateInstance(type, true);
+            Engine.Serialize(c);
             Attach(c);
             Engine.ComponentAdded(c);
             return c;
