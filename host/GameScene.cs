@@ -34,6 +34,25 @@ namespace Host
             return pad;
         }
 
+        static T Ball<T>(GameAudioManager fx, GameObject leftPad, GameObject rightPad, GameObject leftBorder, GameObject rightBorder) where T : AcceleratingBallController
+        {
+            GameObject ballObject = Solid<CircleCollider2D>("Ball", 0, 0, 0, 0, "Bullet").gameObject;
+            ballObject.layer = 9;
+            ((CircleCollider2D)ballObject.GetComponent<Collider2D>()).radius = 0.25f;
+            ballObject.AddComponent<Rigidbody2D>();
+            T ball = ballObject.AddComponent<T>();
+            ball.maxSpeed = 8;
+            ball.joint = ballObject.AddComponent<FixedJoint2D>();
+            ball.LeftPad = leftPad;
+            ball.RightPad = rightPad;
+            ball.LeftBorder = leftBorder;
+            ball.RightBorder = rightBorder;
+            ball.AntiBug = Solid<BoxCollider2D>("AntiBug", 0, -9, 30, 4, "Untagged");
+            ball.AntiBug.isTrigger = true;
+            ballObject.AddComponent<SpeedUp>().ball = ball;
+            return ball;
+        }
+
         static GameObject Explosion()
         {
             GameObject particles = Obj("Particles");
@@ -142,21 +161,8 @@ namespace Host
             GameObject leftPad = Pad("LeftPad", -7.5f, out Rigidbody2D leftBody);
             GameObject rightPad = Pad("RightPad", 7.5f, out Rigidbody2D rightBody);
 
-            GameObject ballObject = Solid<CircleCollider2D>("Ball", 0, 0, 0, 0, "Bullet").gameObject;
-            ballObject.layer = 9;
-            ((CircleCollider2D)ballObject.GetComponent<Collider2D>()).radius = 0.25f;
-            ballObject.AddComponent<Rigidbody2D>();
-            AcceleratingBallController ball = ballObject.AddComponent<AcceleratingBallController>();
-            ball.maxSpeed = 8;
-            ball.joint = ballObject.AddComponent<FixedJoint2D>();
-            ball.LeftPad = leftPad;
-            ball.RightPad = rightPad;
-            ball.LeftBorder = leftBorder;
-            ball.RightBorder = rightBorder;
-            BoxCollider2D antiBug = Solid<BoxCollider2D>("AntiBug", 0, -9, 30, 4, "Untagged") as BoxCollider2D;
-            antiBug.isTrigger = true;
-            ball.AntiBug = antiBug;
-            ballObject.AddComponent<SpeedUp>().ball = ball;
+            AcceleratingBallController ball = Ball<AcceleratingBallController>(fx, leftPad, rightPad, leftBorder, rightBorder);
+            GameObject ballObject = ball.gameObject;
             ballObject.AddComponent<PlaySounds>().FX = fx;
             ball.OnLifeLost.AddListener(shake.ViolentShake);
             ball.OnMonsterHit.AddListener(shake.punch);

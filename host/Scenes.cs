@@ -16,6 +16,7 @@ namespace Host
             HostHooks.Scenes["Splash"] = Splash;
             HostHooks.Scenes["Main Menu"] = MainMenu;
             HostHooks.Scenes["Game"] = Game;
+            HostHooks.Scenes["Versus"] = Versus;
         }
 
         /// <summary>Build index 0: routes the launch.</summary>
