@@ -104,7 +104,7 @@ namespace Host
             return pickUp;
         }
 
-        static GameAudioManager Effects()
+        static GameAudioManager Effects(bool music = true)
         {
             GameAudioManager fx = Source("FX").gameObject.AddComponent<GameAudioManager>();
             fx.gameObject.AddComponent<FXManager>();
@@ -116,7 +116,7 @@ namespace Host
             fx.BallDestroyed = new AudioClip("ball_destroyed");
             fx.PadBounce = new AudioClip("pad_bounce");
             fx.GameOver = new AudioClip("game_over");
-            Source("GameMusic", "game_music", true).gameObject.AddComponent<AudioManager>().WhichAudio = GameAudio.MUSIC;
+            if (music) Source("GameMusic", "game_music", true).gameObject.AddComponent<AudioManager>().WhichAudio = GameAudio.MUSIC;
             return fx;
         }
 

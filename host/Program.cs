@@ -136,7 +136,11 @@ namespace Host
                 else if (shown != null) output.WriteLine("  image " + o.name + look);
                 AudioSource source = o.GetComponent<AudioSource>();
                 if (source != null && source.clip != null) output.WriteLine("  audio " + o.name + ": " + source.clip.name + (source.isPlaying ? " playing" : " paused") + (source.mute ? ", muted" : ""));
+                Animator animator = o.GetComponent<Animator>();
+                if (animator != null) output.WriteLine("  animator " + o.name + (animator.enabled ? "" : " (stopped)") + ": " + (animator.GetBool("IsOpen") ? "open" : "closed"));
+                SpriteRenderer sprite = o.GetComponent<SpriteRenderer>();
                 Rigidbody2D body = o.GetComponent<Rigidbody2D>();
+                if (sprite != null && body == null) output.WriteLine("  sprite " + o.name + ": " + sprite.color);
                 if (body != null) output.WriteLine("  body " + o.name + " at " + (Vector2)o.transform.position + " moving " + body.velocity);
             }
             output.WriteLine("  clips: " + string.Join(", ", HostHooks.PlayedClips));

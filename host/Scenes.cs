@@ -11,12 +11,14 @@ namespace Host
         {
             HostHooks.AddLayer("Invulnerable", 8);
             HostHooks.AddLayer("Ball", 9);
+            HostHooks.AddLayer("Tutorial", 10);
             Physics2D.IgnoreLayerCollision(8, 9);
             HostHooks.Scenes["Start"] = StartScene;
             HostHooks.Scenes["Splash"] = Splash;
             HostHooks.Scenes["Main Menu"] = MainMenu;
             HostHooks.Scenes["Game"] = Game;
             HostHooks.Scenes["Versus"] = Versus;
+            HostHooks.Scenes["Tutorial"] = Tutorial;
         }
 
         /// <summary>Build index 0: routes the launch.</summary>

@@ -156,6 +156,20 @@ namespace Tests
         }
 
         [Fact]
+        public void MenuButtonsOpenTheirScenes()
+        {
+            World.NewSaveFolder();
+            foreach (var pair in new[] { ("PlayButton", "Game"), ("VersusButton", "Versus"), ("TutorialButton", "Tutorial") })
+            {
+                Player player = Menu();
+                player.Run("wait 1");
+                player.Run("press " + pair.Item1);
+                Assert.Equal(pair.Item2, HostHooks.ActiveScene);
+            }
+            Assert.Empty(HostHooks.Errors);
+        }
+
+        [Fact]
         public void AdIntervalEdgeAndTimerBorrow()
         {
             var now = System.DateTime.Now;

@@ -1,6 +1,5 @@
 using System.IO;
 using Host;
-using ItsSyvato.LoadingScene.Controller;
 using UnityEngine;
 using Xunit;
 
@@ -17,7 +16,7 @@ namespace Tests
             player.Run("wait 1");
             Assert.Equal("Splash", HostHooks.ActiveScene);
             player.Run("wait 3");
-            Assert.Equal("Tutorial", SceneController.RequestedScene);
+            Assert.Equal("Tutorial", HostHooks.ActiveScene);
         }
 
         [Fact]
@@ -27,7 +26,7 @@ namespace Tests
             PlayerPrefs.SetInt("play_tutorial", 1);
             var player = new Player(new StringWriter());
             player.Run("wait 4");
-            Assert.Equal("Main Menu", SceneController.RequestedScene);
+            Assert.Equal("Main Menu", HostHooks.ActiveScene);
         }
     }
 }

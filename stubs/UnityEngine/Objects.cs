@@ -55,7 +55,8 @@ namespace UnityEngine
         }
 
         public Transform transform => (Transform)components[0];
-        public bool activeSelf => active;
+        /// <summary>A destroyed object counts as inactive.</summary>
+        public bool activeSelf => active && !destroyed;
         public bool activeInHierarchy => active && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
         public bool CompareTag(string t) => tag == t;
 
