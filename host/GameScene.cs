@@ -34,7 +34,7 @@ namespace Host
             return pad;
         }
 
-        static T Ball<T>(GameAudioManager fx, GameObject leftPad, GameObject rightPad, GameObject leftBorder, GameObject rightBorder) where T : AcceleratingBallController
+        static T Ball<T>(GameObject leftPad, GameObject rightPad, GameObject leftBorder, GameObject rightBorder) where T : BallController
         {
             GameObject ballObject = Solid<CircleCollider2D>("Ball", 0, 0, 0, 0, "Bullet").gameObject;
             ballObject.layer = 9;
@@ -49,8 +49,68 @@ namespace Host
             ball.RightBorder = rightBorder;
             ball.AntiBug = Solid<BoxCollider2D>("AntiBug", 0, -9, 30, 4, "Untagged");
             ball.AntiBug.isTrigger = true;
-            ballObject.AddComponent<SpeedUp>().ball = ball;
+            if (ball is AcceleratingBallController accelerating) ballObject.AddComponent<SpeedUp>().ball = accelerating;
             return ball;
+        }
+
+        /// <summary>The pause panel, with resume and menu buttons.</summary>
+        static GameObject PausePanel(Transform canvas, UnityEngine.Events.UnityAction resume)
+        {
+            GameObject pausePanel = Panel("PausePanel", canvas, false);
+            Label("PausedText", pausePanel.transform, "Paused", 0, 1);
+            Button("ResumeButton", pausePanel.transform, resume, 0, 0);
+            Button menuButton = Button("MenuButton", pausePanel.transform, null, 0, -1);
+            menuButton.onClick.AddListener(Loader(menuButton.gameObject, "Main Menu").Load);
+            return pausePanel;
+        }
+
+        /// <summary>The game over panel, with retry and menu buttons.</summary>
+        static GameObject GameOverPanel(Transform canvas, out Text title)
+        {
+            GameObject gameOverPanel = Panel("GameOverPanel", canvas, false);
+            title = Label("GameOverText", gameOverPanel.transform, "Game over", 0, 1);
+            Button retry = Button("RetryButton", gameOverPanel.transform, null, -1, 0);
+            retry.onClick.AddListener(Loader(retry.gameObject, LoadLevel.RELOAD_SCENE).Load);
+            Button toMenu = Button("MenuButton", gameOverPanel.transform, null, 1, 0);
+            toMenu.onClick.AddListener(Loader(toMenu.gameObject, "Main Menu").Load);
+            return gameOverPanel;
+        }
+
+        /// <summary>The HUD texts, then the GameManager that writes to them and its StateManager.</summary>
+        static GameManager Hud(Transform canvas, GameAudioManager fx)
+        {
+            TextAnimator lives = Add<TextAnimator>("LivesText", canvas, -6, 4.5f);
+            TextAnimator coins = Add<TextAnimator>("CoinsText", canvas, -3, 4.5f);
+            TextAnimator bombs = Add<TextAnimator>("BombsText", canvas, -7, -4);
+            KilledCounterText kills = Add<KilledCounterText>("KillsText", canvas, 6, 4.5f);
+            GameManager manager = Obj("GameManager").AddComponent<GameManager>();
+            manager.LivesTextArea = lives;
+            manager.CoinsTextArea = coins;
+            manager.BombsTextArea = bombs;
+            manager.killedCounterTextArea = kills;
+            manager.stateManager = Obj("StateManager").AddComponent<StateManager>();
+            manager.stateManager.FX = fx;
+            return manager;
+        }
+
+        /// <summary>The field where a tap throws a bomb, and the bomb it throws.</summary>
+        static BombLauncher BombField(Camera camera, MoveWithTouch left, MoveWithTouch right, StateManager states, GameAudioManager fx)
+        {
+            GameObject bomb = Solid<CircleCollider2D>("Bomb", 0, 0, 0, 0, "Untagged").gameObject;
+            ((CircleCollider2D)bomb.GetComponent<Collider2D>()).radius = 2;
+            bomb.GetComponent<Collider2D>().isTrigger = true;
+            bomb.AddComponent<Rigidbody2D>().isKinematic = true;
+            bomb.AddComponent<BombExplosion>();
+            bomb.AddComponent<TimedSelfDestruct>().lifeTime = 0.5f;
+            BombLauncher launcher = Solid<BoxCollider2D>("BombField", 0, 0, 12, 8, "Untagged").gameObject.AddComponent<BombLauncher>();
+            launcher.GetComponent<Collider2D>().isTrigger = true;
+            launcher.main = camera;
+            launcher.BombPrefab = HostHooks.MakePrefab(bomb);
+            launcher.MoveWithTouchLeft = left;
+            launcher.MoverWithTouchRight = right;
+            launcher.state = states;
+            launcher.FX = fx;
+            return launcher;
         }
 
         static GameObject Explosion()
@@ -133,21 +193,9 @@ namespace Host
             Obj("HudCamera").AddComponent<FixedWidthCamera>();
             GameAudioManager fx = Effects();
 
-            TextAnimator lives = Add<TextAnimator>("LivesText", canvas, -6, 4.5f);
-            TextAnimator coins = Add<TextAnimator>("CoinsText", canvas, -3, 4.5f);
-            TextAnimator bombs = Add<TextAnimator>("BombsText", canvas, -7, -4);
-            KilledCounterText kills = Add<KilledCounterText>("KillsText", canvas, 6, 4.5f);
-
-            GameManager manager = Obj("GameManager").AddComponent<GameManager>();
-            manager.LivesTextArea = lives;
-            manager.CoinsTextArea = coins;
-            manager.BombsTextArea = bombs;
-            manager.killedCounterTextArea = kills;
-
-            GameObject state = Obj("StateManager");
-            StateManager states = state.AddComponent<StateManager>();
-            states.FX = fx;
-            manager.stateManager = states;
+            GameManager manager = Hud(canvas, fx);
+            StateManager states = manager.stateManager;
+            GameObject state = states.gameObject;
             states.OnStart.AddListener(state.AddComponent<StartingAction>().Starting);
             state.GetComponent<StartingAction>().TimeScale = 0;
             RunGameAction running = state.AddComponent<RunGameAction>();
@@ -161,7 +209,7 @@ namespace Host
             GameObject leftPad = Pad("LeftPad", -7.5f, out Rigidbody2D leftBody);
             GameObject rightPad = Pad("RightPad", 7.5f, out Rigidbody2D rightBody);
 
-            AcceleratingBallController ball = Ball<AcceleratingBallController>(fx, leftPad, rightPad, leftBorder, rightBorder);
+            AcceleratingBallController ball = Ball<AcceleratingBallController>(leftPad, rightPad, leftBorder, rightBorder);
             GameObject ballObject = ball.gameObject;
             ballObject.AddComponent<PlaySounds>().FX = fx;
             ball.OnLifeLost.AddListener(shake.ViolentShake);
@@ -194,7 +242,7 @@ namespace Host
             lazy.GetComponent<Rigidbody2D>().mass = 0.02f;
             lazy.AddComponent<PoolLazyEnemyController>().destroyScript = lazy.GetComponent<DestroyScript>();
             Spawner<AutoObjectRandomTimeSpawner>("LazySpawner", spawners.transform, lazy, 0, 4.5f, 10, 0.6f, 0);
-            Solid<BoxCollider2D>("LazyKillerField", 0, 0, 12, 8, "Lazy Killer Field").isTrigger = true;
+            Solid<BoxCollider2D>("LazyKillerField", 0, 4.5f, 10.5f, 1.2f, "Lazy Killer Field").isTrigger = true;
             GameObject threequarter = Enemy("Threequarter", EnemyType.THREEQUARTER, explosion, false);
             threequarter.GetComponent<Collider2D>().isTrigger = true;
             threequarter.GetComponent<Rigidbody2D>().isKinematic = true;
@@ -227,20 +275,7 @@ namespace Host
             bombButton.onClick.AddListener(arm.Toggle);
             bombButton.onClick.AddListener(hide.Toggle);
             left.button = bombButton.gameObject;
-            GameObject bomb = Solid<CircleCollider2D>("Bomb", 0, 0, 0, 0, "Untagged").gameObject;
-            ((CircleCollider2D)bomb.GetComponent<Collider2D>()).radius = 2;
-            bomb.GetComponent<Collider2D>().isTrigger = true;
-            bomb.AddComponent<Rigidbody2D>().isKinematic = true;
-            bomb.AddComponent<BombExplosion>();
-            bomb.AddComponent<TimedSelfDestruct>().lifeTime = 0.5f;
-            BombLauncher launcher = Solid<BoxCollider2D>("BombField", 0, 0, 12, 8, "Untagged").gameObject.AddComponent<BombLauncher>();
-            launcher.GetComponent<Collider2D>().isTrigger = true;
-            launcher.main = camera;
-            launcher.BombPrefab = HostHooks.MakePrefab(bomb);
-            launcher.MoveWithTouchLeft = left;
-            launcher.MoverWithTouchRight = right;
-            launcher.state = states;
-            launcher.FX = fx;
+            BombLauncher launcher = BombField(camera, left, right, states, fx);
             launcher.OnBombLaunch.AddListener(arm.Toggle);
             launcher.OnBombLaunch.AddListener(hide.Toggle);
             launcher.gameObject.SetActive(false);
@@ -255,11 +290,7 @@ namespace Host
             pauseButton.onClick.AddListener(swapPause.Swap);
             left.doSomethingOnTouchEnded = right.doSomethingOnTouchEnded = pauseButton.gameObject.AddComponent<DoSomethingOnTouchEnded>();
             left.doSomethingOnTouchEnded.Button = pauseButton;
-            GameObject pausePanel = Panel("PausePanel", canvas, false);
-            Label("PausedText", pausePanel.transform, "Paused", 0, 1);
-            Button("ResumeButton", pausePanel.transform, states.run, 0, 0);
-            Button menuButton = Button("MenuButton", pausePanel.transform, null, 0, -1);
-            menuButton.onClick.AddListener(Loader(menuButton.gameObject, "Main Menu").Load);
+            GameObject pausePanel = PausePanel(canvas, states.run);
             swapPause.ViewsToDisable = new[] { pauseButton.gameObject };
             swapPause.ViewsToEnable = new[] { pausePanel };
             states.RunningGameObjects = new[] { pauseButton.gameObject, bombButton.gameObject };
@@ -284,12 +315,7 @@ namespace Host
             Button("NoThanksButton", lastChancePanel.transform, states.lastChanceAborted, 1, -1);
             states.LastChanceObjects = new[] { lastChancePanel };
 
-            GameObject gameOverPanel = Panel("GameOverPanel", canvas, false);
-            Label("GameOverText", gameOverPanel.transform, "Game over", 0, 1);
-            Button retry = Button("RetryButton", gameOverPanel.transform, null, -1, 0);
-            retry.onClick.AddListener(Loader(retry.gameObject, LoadLevel.RELOAD_SCENE).Load);
-            Button toMenu = Button("MenuButton", gameOverPanel.transform, null, 1, 0);
-            toMenu.onClick.AddListener(Loader(toMenu.gameObject, "Main Menu").Load);
+            GameObject gameOverPanel = GameOverPanel(canvas, out Text gameOverText);
             states.GameOverGameObjects = new[] { gameOverPanel };
         }
     }

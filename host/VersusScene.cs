@@ -37,7 +37,7 @@ namespace Host
             Field(out GameObject leftBorder, out GameObject rightBorder);
             GameObject leftPad = Pad("LeftPad", -7.5f, out Rigidbody2D leftBody);
             GameObject rightPad = Pad("RightPad", 7.5f, out Rigidbody2D rightBody);
-            VersusBallController ball = Ball<VersusBallController>(fx, leftPad, rightPad, leftBorder, rightBorder);
+            VersusBallController ball = Ball<VersusBallController>(leftPad, rightPad, leftBorder, rightBorder);
 
             VersusMoveWithTouch left = leftPad.AddComponent<VersusMoveWithTouch>(), right = rightPad.AddComponent<VersusMoveWithTouch>();
             foreach (VersusMoveWithTouch pad in new[] { left, right })
@@ -65,21 +65,14 @@ namespace Host
             states.StartingGameObjects = new[] { tapToStart.gameObject };
 
             Button pauseButton = Button("PauseButton", canvas, states.pause, 0, 4.5f);
-            GameObject pausePanel = Panel("PausePanel", canvas, false);
-            Label("PausedText", pausePanel.transform, "Paused", 0, 1);
-            Button("ResumeButton", pausePanel.transform, states.run, 0, 0);
-            Button menuButton = Button("MenuButton", pausePanel.transform, null, 0, -1);
-            menuButton.onClick.AddListener(Loader(menuButton.gameObject, "Main Menu").Load);
+            GameObject pausePanel = PausePanel(canvas, states.run);
             states.RunningGameObjects = new[] { pauseButton.gameObject };
             states.PauseGameObjects = new[] { pausePanel };
             pauseButton.gameObject.SetActive(false);
 
-            GameObject gameOverPanel = Panel("GameOverPanel", canvas, false);
-            states.PlayerNameText = Label("WinnerText", gameOverPanel.transform, "", 0, 1);
-            Button retry = Button("RetryButton", gameOverPanel.transform, null, -1, 0);
-            retry.onClick.AddListener(Loader(retry.gameObject, LoadLevel.RELOAD_SCENE).Load);
-            Button toMenu = Button("MenuButton", gameOverPanel.transform, null, 1, 0);
-            toMenu.onClick.AddListener(Loader(toMenu.gameObject, "Main Menu").Load);
+            GameObject gameOverPanel = GameOverPanel(canvas, out Text winner);
+            winner.text = "";
+            states.PlayerNameText = winner;
             states.GameOverGameObjects = new[] { gameOverPanel };
         }
     }

@@ -4,6 +4,7 @@ using Host;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Tests.World;
 
 namespace Tests
 {
@@ -13,8 +14,6 @@ namespace Tests
 
         public GameTests() => System.Console.SetOut(output);
 
-        static GameObject Named(string name) => HostHooks.SceneObjects.First(o => o.name == name);
-        static string TextOf(string name) => Named(name).GetComponent<Text>().text;
         static Rigidbody2D Ball => Named("Ball").GetComponent<Rigidbody2D>();
 
         /// <summary>A started match with its spawners held back, so that only what a test places meets the ball.</summary>

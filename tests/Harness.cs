@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -24,6 +25,9 @@ namespace Tests
             HostHooks.Scenes["Test"] = build;
             HostHooks.Launch("Test");
         }
+
+        public static GameObject Named(string name) => HostHooks.SceneObjects.First(o => o.name == name);
+        public static string TextOf(string name) => Named(name).GetComponent<UnityEngine.UI.Text>().text;
 
         public static void Run(float seconds)
         {

@@ -4,6 +4,7 @@ using Host;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Tests.World;
 
 namespace Tests
 {
@@ -11,10 +12,7 @@ namespace Tests
     {
         readonly StringWriter output = new StringWriter();
 
-        static T Find<T>(string name) where T : Component =>
-            HostHooks.SceneObjects.First(o => o.name == name).GetComponent<T>();
-
-        static string TextOf(string name) => Find<Text>(name).text;
+        static T Find<T>(string name) where T : Component => Named(name).GetComponent<T>();
 
         Player Menu(System.Action<GameControl> saved = null)
         {

@@ -5,6 +5,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using Xunit;
+using static Tests.World;
 
 namespace Tests
 {
@@ -12,7 +13,6 @@ namespace Tests
     {
         readonly StringWriter output = new StringWriter();
 
-        static GameObject Named(string name) => HostHooks.SceneObjects.First(o => o.name == name);
         static string Said => Named("DialogueText").GetComponent<Text>().text;
         static bool BoxOpen => Named("DialogueBox").GetComponent<Animator>().GetBool("IsOpen");
 

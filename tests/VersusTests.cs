@@ -4,6 +4,7 @@ using Host;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Tests.World;
 
 namespace Tests
 {
@@ -13,8 +14,6 @@ namespace Tests
 
         public VersusTests() => System.Console.SetOut(output);
 
-        static GameObject Named(string name) => HostHooks.SceneObjects.First(o => o.name == name);
-        static string TextOf(string name) => Named(name).GetComponent<Text>().text;
 
         Player Match(string language = "en")
         {
@@ -78,7 +77,7 @@ namespace Tests
             Player player = Match();
             VersusWarGameManager.gameManager.livesLeft = 1;
             Hit(player, -8.3f);
-            Assert.Equal("Player 2 wins!", TextOf("WinnerText"));
+            Assert.Equal("Player 2 wins!", TextOf("GameOverText"));
             Assert.Contains("[ad] interstitial", output.ToString());
             Assert.Equal(0, Time.timeScale);
             player.Run("press RetryButton");
@@ -88,7 +87,7 @@ namespace Tests
             player = Match("it");
             VersusWarGameManager.gameManager.livesRight = 1;
             Hit(player, 8.3f);
-            Assert.Equal("Giocatore 1 vince!", TextOf("WinnerText"));
+            Assert.Equal("Giocatore 1 vince!", TextOf("GameOverText"));
             player.Run("press MenuButton");
             player.Run("frames 1");
             Assert.Equal("Main Menu", HostHooks.ActiveScene);
