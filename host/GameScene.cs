@@ -26,11 +26,10 @@ namespace Host
             Solid<BoxCollider2D>("BottomWall", 0, -5.75f, 20, 1, "Untagged");
         }
 
-        static GameObject Pad(string name, float x, out Rigidbody2D body)
+        static GameObject Pad(string name, float x)
         {
             GameObject pad = Solid<BoxCollider2D>(name, x, 0, 0.4f, 2, "Pad").gameObject;
-            body = pad.AddComponent<Rigidbody2D>();
-            body.isKinematic = true;
+            pad.AddComponent<Rigidbody2D>().isKinematic = true;
             return pad;
         }
 
@@ -206,8 +205,8 @@ namespace Host
             states.OnGameOver.AddListener(state.AddComponent<GameOverAction>().GameOver);
 
             Field(out GameObject leftBorder, out GameObject rightBorder);
-            GameObject leftPad = Pad("LeftPad", -7.5f, out Rigidbody2D leftBody);
-            GameObject rightPad = Pad("RightPad", 7.5f, out Rigidbody2D rightBody);
+            GameObject leftPad = Pad("LeftPad", -7.5f);
+            GameObject rightPad = Pad("RightPad", 7.5f);
 
             AcceleratingBallController ball = Ball<AcceleratingBallController>(leftPad, rightPad, leftBorder, rightBorder);
             GameObject ballObject = ball.gameObject;

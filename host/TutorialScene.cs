@@ -37,8 +37,8 @@ namespace Host
             GameManager manager = Hud(canvas, fx);
 
             Field(out GameObject leftBorder, out GameObject rightBorder);
-            GameObject leftPad = Pad("LeftPad", -7.5f, out Rigidbody2D leftBody);
-            GameObject rightPad = Pad("RightPad", 7.5f, out Rigidbody2D rightBody);
+            GameObject leftPad = Pad("LeftPad", -7.5f);
+            GameObject rightPad = Pad("RightPad", 7.5f);
             BallController ball = Ball<BallController>(leftPad, rightPad, leftBorder, rightBorder);
             GameObject ballObject = ball.gameObject;
             TutorialBall tutorialBall = ballObject.AddComponent<TutorialBall>();

@@ -35,8 +35,8 @@ namespace Host
             manager.stateManager = states;
 
             Field(out GameObject leftBorder, out GameObject rightBorder);
-            GameObject leftPad = Pad("LeftPad", -7.5f, out Rigidbody2D leftBody);
-            GameObject rightPad = Pad("RightPad", 7.5f, out Rigidbody2D rightBody);
+            GameObject leftPad = Pad("LeftPad", -7.5f);
+            GameObject rightPad = Pad("RightPad", 7.5f);
             VersusBallController ball = Ball<VersusBallController>(leftPad, rightPad, leftBorder, rightBorder);
 
             VersusMoveWithTouch left = leftPad.AddComponent<VersusMoveWithTouch>(), right = rightPad.AddComponent<VersusMoveWithTouch>();

@@ -382,12 +382,7 @@ namespace UnityEngine
             foreach (Invocation inv in invokes.Where(i => i.due <= Time.time + 1e-6f).ToList())
             {
                 invokes.Remove(inv);
-                if (!inv.owner.destroyed)
-                {
-                    MethodInfo m = Find(inv.owner.GetType(), inv.method, 0);
-                    try { m.Invoke(inv.owner, null); }
-                    catch (TargetInvocationException e) { Report(e.InnerException); }
-                }
+                Send(inv.owner, inv.method);
             }
 
             foreach (Coroutine co in coroutines.ToList())

@@ -98,10 +98,10 @@ namespace UnityEngine
 
         public void SetActive(bool value) => Engine.SetActive(this, value);
 
-        public void SendMessage(string methodName)
+        public void SendMessage(string methodName, object value = null)
         {
             foreach (Component c in components.ToArray())
-                Engine.Send(c, methodName);
+                Engine.Send(c, methodName, value);
         }
     }
 

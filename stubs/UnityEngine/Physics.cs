@@ -179,8 +179,7 @@ namespace UnityEngine
 
         static void Tell(GameObject go, string message, object arg)
         {
-            if (go.destroyed || !go.activeInHierarchy) return;
-            foreach (Component c in go.components.ToArray()) Engine.Send(c, message, arg);
+            if (!go.destroyed && go.activeInHierarchy) go.SendMessage(message, arg);
         }
 
         static bool Overlap(Collider2D a, Collider2D b, out Vector2 normal, out float depth)
