@@ -34,6 +34,7 @@ namespace Host
             music.gameObject.AddComponent<AudioManager>().WhichAudio = GameAudio.MUSIC;
             MenuAudio menuAudio = Source("MenuAudio").gameObject.AddComponent<MenuAudio>();
             menuAudio.ClickAudio = new AudioClip("click");
+            menuAudio.gameObject.AddComponent<FXManager>();
 
             BackgroundAnimation background = Obj("Background").AddComponent<BackgroundAnimation>();
             background.Speed = 0.5f;

@@ -60,6 +60,13 @@ namespace Tests
             Assert.False(Find<AudioSource>("MenuMusic").isPlaying);
             Assert.Equal("music_off", Find<Image>("MusicButton").overrideSprite.name);
             Assert.Equal("fx_off", Find<Image>("FxButton").overrideSprite.name);
+            HostHooks.PlayedClips.Clear();
+            player.Run("press FlagButton");
+            Assert.Empty(HostHooks.PlayedClips);
+            player.Run("press FxButton");
+            player.Run("press FlagButton");
+            Assert.Equal(new[] { "click" }, HostHooks.PlayedClips);
+            Assert.False(Find<AudioSource>("MenuMusic").isPlaying);
         }
 
         [Fact]
@@ -69,6 +76,7 @@ namespace Tests
             PlayerPrefs.SetString("language", "en");
             Player player = Menu();
             player.Run("frames 2");
+            player.Run("toggle Italian");
             player.Run("toggle Italian");
             Assert.Equal(new[] { false, true, false, false, false },
                 new[] { "English", "Italian", "French", "German", "Spanish" }.Select(n => Find<Toggle>(n).isOn));

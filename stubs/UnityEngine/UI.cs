@@ -41,13 +41,15 @@ namespace UnityEngine.UI
         public ToggleGroup group;
         bool on;
 
-        /// <summary>A change fires onValueChanged; turning one on in a group turns the others off.</summary>
+        /// <summary>A change fires onValueChanged; turning one on in a group turns the others off,
+        /// and the group's only toggle that is on can't be turned off.</summary>
         public bool isOn
         {
             get { return on; }
             set
             {
                 if (on == value) return;
+                if (!value && group != null && !group.toggles.Exists(t => t != this && t.group == group && t.on)) return;
                 on = value;
                 if (on && group != null)
                     foreach (Toggle other in group.toggles.ToArray())
