@@ -143,6 +143,7 @@ public class DialogueManager : MonoBehaviour
         // Guard makes repeat calls do nothing, so OnEnd fires once per opening.
         if (animator.GetBool("IsOpen"))
         {
+            stopWriting();
             if (nextByButton)
                 nextDialogueButton.onClick.RemoveListener(displayNextAction);
             animator.SetBool("IsOpen", false);

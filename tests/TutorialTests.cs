@@ -101,16 +101,16 @@ namespace Tests
             Assert.Equal(1, GameManager.gameManager.bombs);
             player.Run("wait 1.1");
 
-            player.Run("mousedown 100 100");
-            player.Run("mouseup");
+            player.Run("tap 100 100");
             Assert.True(Named("ClickStep").activeSelf);
-            player.Run("mousedown 960 756");
-            player.Run("mouseup");
+            Assert.NotEqual("Click the star.", Said);
+            player.Run("tap 960 756");
             player.Run("frames 1");
             Assert.True(Named("HoldStep").activeSelf);
-            player.Run("mousedown 960 756");
-            player.Run("frames 2");
-            player.Run("mouseup");
+            Assert.StartsWith("N", Said);
+            player.Run("down 1 960 756");
+            player.Run("wait 0.1");
+            player.Run("up 1");
 
             Assert.StartsWith("W", Said);
             Next(player);

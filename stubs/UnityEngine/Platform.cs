@@ -66,10 +66,13 @@ namespace UnityEngine
         public static int touchCount => touches.Count;
         public static Touch GetTouch(int index) => touches[index];
         public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
-        public static bool GetMouseButton(int button) => button == 0 && mouseHeld;
-        public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
-        public static bool GetMouseButtonUp(int button) => button == 0 && mouseUp;
-        public static Vector3 mousePosition => mousePos;
+        // While no mouse button is used, the first finger reads as mouse button 0, as on a phone.
+        static bool Finger => !mouseHeld && !mouseUp && touches.Count > 0;
+        static bool Lifted => touches[0].phase == TouchPhase.Ended || touches[0].phase == TouchPhase.Canceled;
+        public static bool GetMouseButton(int button) => button == 0 && (mouseHeld || Finger && !Lifted);
+        public static bool GetMouseButtonDown(int button) => button == 0 && (mouseDown || Finger && touches[0].phase == TouchPhase.Began);
+        public static bool GetMouseButtonUp(int button) => button == 0 && (mouseUp || Finger && Lifted);
+        public static Vector3 mousePosition => Finger ? (Vector3)touches[0].position : (Vector3)mousePos;
     }
 
     public enum SystemLanguage { English, French, German, Italian, Spanish, Unknown }
