@@ -127,7 +127,8 @@ namespace Host
         {
             GameObject enemy = Solid<CircleCollider2D>(name, 0, 0, 0, 0, "Enemy").gameObject;
             ((CircleCollider2D)enemy.GetComponent<Collider2D>()).radius = 0.4f;
-            enemy.AddComponent<Rigidbody2D>();
+            // Light, so that the ball keeps its course through what it hits.
+            enemy.AddComponent<Rigidbody2D>().mass = 0.02f;
             enemy.AddComponent<PutMeInPool>();
             DestroyScript destroy = enemy.AddComponent<DestroyScript>();
             destroy.MyType = type;
@@ -152,6 +153,13 @@ namespace Host
             spawner.spawnInterval = interval;
             spawner.initialPoolSize = 2;
             return spawner;
+        }
+
+        /// <summary>The middle of the play area between the pads, wall to wall: a lazy's dash towards the centre
+        /// keeps it inside, and the ball at its first speed can knock a lazy at the centre out of it.</summary>
+        static void LazyKillerField()
+        {
+            Solid<BoxCollider2D>("LazyKillerField", 0, 0, 8, 10.5f, "Lazy Killer Field").isTrigger = true;
         }
 
         static GameObject PickUp(string name, string tag, float lifeTime)
@@ -238,10 +246,9 @@ namespace Host
             ghost.AddComponent<EnemyGhostController>();
             Spawner<AutoObjectRandomTimeSpawner>("GhostSpawner", spawners.transform, ghost, 0, 0, 8, 6, 0);
             GameObject lazy = Enemy("Lazy", EnemyType.LAZY, explosion, false);
-            lazy.GetComponent<Rigidbody2D>().mass = 0.02f;
             lazy.AddComponent<PoolLazyEnemyController>().destroyScript = lazy.GetComponent<DestroyScript>();
             Spawner<AutoObjectRandomTimeSpawner>("LazySpawner", spawners.transform, lazy, 0, 4.5f, 10, 0.6f, 0);
-            Solid<BoxCollider2D>("LazyKillerField", 0, 4.5f, 10.5f, 1.2f, "Lazy Killer Field").isTrigger = true;
+            LazyKillerField();
             GameObject threequarter = Enemy("Threequarter", EnemyType.THREEQUARTER, explosion, false);
             threequarter.GetComponent<Collider2D>().isTrigger = true;
             threequarter.GetComponent<Rigidbody2D>().isKinematic = true;

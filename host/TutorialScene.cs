@@ -160,7 +160,7 @@ namespace Host
             RawDestroyScript lazyDeath = lazy.AddComponent<RawDestroyScript>();
             lazyDeath.ExplosionPrefab = explosion;
             lazy.AddComponent<LazyEnemyController>().destroyScript = lazyDeath;
-            Solid<BoxCollider2D>("LazyKillerField", 0, 3.5f, 1.5f, 1.5f, "Lazy Killer Field").isTrigger = true;
+            LazyKillerField();
             TutorialOnArmyDestroyed armyWatch = army.gameObject.AddComponent<TutorialOnArmyDestroyed>();
             armyWatch.children = new[] { grunt, threequarter, lazy };
             armyWatch.OnAllDestroyed.AddListener(dialogues.EndDialogue);

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class GameRulesTests
+    public class GameRulesTests : SceneTest
     {
         static void LoadGameControl() => World.Load(() => new GameObject("GameControl").AddComponent<GameControl>());
 

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Host;
 using UnityEngine;
 using UnityEngine.UI;
@@ -8,7 +9,7 @@ using static Tests.World;
 
 namespace Tests
 {
-    public class GameTests
+    public class GameTests : SceneTest
     {
         readonly StringWriter output = new StringWriter();
 
@@ -27,14 +28,16 @@ namespace Tests
             }
             player.Run("frames 2");
             player.Run("tap 960 540");
+            player.Run("frames 1");
             Named("Spawners").SetActive(false);
             return player;
         }
 
-        static GameObject Place(string spawner, float x, float y)
+        /// <summary>Takes an object from a spawner's pool as the spawner does, and places it.</summary>
+        static GameObject Spawn(string spawner, float x, float y)
         {
-            var prefab = Named(spawner).GetComponent<AutoObjectSpawner>().prefabToSpawn;
-            GameObject g = Object.Instantiate(prefab);
+            MethodInfo take = typeof(AutoObjectSpawnerWithPool).GetMethod("getObjectToSpawn", BindingFlags.NonPublic | BindingFlags.Instance);
+            GameObject g = (GameObject)take.Invoke(Named(spawner).GetComponent<AutoObjectSpawnerWithPool>(), null);
             g.transform.position = new Vector3(x, y, 0);
             return g;
         }
@@ -63,7 +66,6 @@ namespace Tests
             Assert.True(Named("PausePanel").activeSelf);
             player.Run("press ResumeButton");
             Assert.Equal(1, Time.timeScale);
-            Assert.Empty(HostHooks.Errors);
         }
 
         [Fact]
@@ -95,17 +97,70 @@ namespace Tests
         {
             World.NewSaveFolder();
             Player player = Match(c => { c.recordEnemies = 1; c.SaveRecordData(); });
-            Place("WandererSpawner", 2, 0).GetComponent<Rigidbody2D>().velocity = Vector2.zero;
-            GameObject ghost = Place("GhostSpawner", -1.5f, 0);
-            ghost.layer = LayerMask.NameToLayer("Invulnerable");
-            ghost.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
-            Place("ThreequarterSpawner", -3.5f, 0);
-            player.Run("wait 1.2");
+            GameObject wanderer = Spawn("WandererSpawner", 2, 0);
+            wanderer.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+            GameObject threequarter = Spawn("ThreequarterSpawner", 4, 0);
+            player.Run("wait 0.6");
             var manager = GameManager.gameManager;
-            Assert.Equal(new[] { 1, 0, 1 }, new[] { manager.killedWanderers, manager.killedGhosts, manager.killedThreequarters });
+            Assert.Equal(new[] { 1, 1 }, new[] { manager.killedWanderers, manager.killedThreequarters });
+            Assert.False(wanderer.activeSelf || threequarter.activeSelf);
+            Assert.True(Ball.velocity.x > 7.9f);
             Assert.Equal("2", TextOf("KillsText"));
             Assert.Equal(Color.green, Named("KillsText").GetComponent<Text>().color);
+        }
+
+        [Fact]
+        public void TheBallPassesAnInvulnerableGhostAndKillsItOnceVisible()
+        {
+            World.NewSaveFolder();
+            Player player = Match();
+            GameObject ghost = Spawn("GhostSpawner", 0, 4);
+            ghost.GetComponent<WanderWithPool>().enabled = false;
+            ghost.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+            player.Run("wait 5.1");
+            ghost.transform.position = Named("Ball").transform.position + new Vector3(Ball.velocity.x > 0 ? 1 : -1, 0, 0);
+            player.Run("wait 0.5");
             Assert.True(ghost.activeSelf);
+            player.Run("wait 4");
+            Assert.False(ghost.activeSelf);
+            Assert.Equal(1, GameManager.gameManager.killedGhosts);
+        }
+
+        [Fact]
+        public void ALazyDiesOnlyOnceTheBallKnocksItOutOfItsField()
+        {
+            World.NewSaveFolder();
+            Player player = Match();
+            GameObject untouched = Spawn("LazySpawner", -5, 4.5f);
+            GameObject knocked = Spawn("LazySpawner", 3, 0);
+            player.Run("wait 3");
+            Assert.True(knocked.activeSelf);
+            Assert.Equal(0, GameManager.gameManager.killedLazies);
+            player.Run("wait 2");
+            Assert.False(knocked.activeSelf);
+            Assert.True(untouched.activeSelf);
+            Assert.Equal(1, GameManager.gameManager.killedLazies);
+            Assert.Equal("1", TextOf("KillsText"));
+        }
+
+        [Fact]
+        public void StartedSpawnersTakeEachEnemyAndPickUpFromTheirPools()
+        {
+            World.NewSaveFolder();
+            var player = new Player(output, "Game");
+            player.Run("frames 2");
+            player.Run("tap 960 540");
+            player.Run("frames 1");
+            var pooled = HostHooks.SceneObjects.Where(o => !o.activeSelf && o.name.EndsWith("(Clone)")).ToList();
+            var seen = new System.Collections.Generic.Dictionary<string, GameObject>();
+            for (int i = 0; i < 12 * 60; i++)
+            {
+                player.Frame();
+                foreach (GameObject o in HostHooks.SceneObjects.Where(o => o.activeSelf && o.name.EndsWith("(Clone)")))
+                    if (!seen.ContainsKey(o.name)) seen[o.name] = o;
+            }
+            string[] kinds = { "Wanderer", "Ghost", "Lazy", "Threequarter", "Coin", "BombPickUp" };
+            Assert.All(kinds, kind => Assert.Contains(seen[kind + "(Clone)"], pooled));
         }
 
         [Fact]
@@ -113,14 +168,15 @@ namespace Tests
         {
             World.NewSaveFolder();
             Player player = Match();
-            Place("CoinSpawner", 2, 0.8f);
-            Place("BombSpawner", 4, 1.5f);
-            GameObject missed = Place("CoinSpawner", -3, 3);
+            Spawn("CoinSpawner", 2, 0.8f);
+            Spawn("BombSpawner", 4, 1.5f);
+            GameObject missed = Spawn("CoinSpawner", -3, 3);
             player.Run("wait 0.6");
             Assert.Equal("1", TextOf("CoinsText"));
             Assert.Equal("2", TextOf("BombsText"));
             player.Run("wait 2.5");
             Assert.False(missed.activeSelf);
+            Assert.Same(missed, Spawn("CoinSpawner", 0, 3));
         }
 
         [Fact]
@@ -128,8 +184,8 @@ namespace Tests
         {
             World.NewSaveFolder();
             Player player = Match();
-            GameObject wanderer = Place("WandererSpawner", 2.2f, -2.2f);
-            GameObject lazy = Place("LazySpawner", 2.2f, -2.8f);
+            GameObject wanderer = Spawn("WandererSpawner", 2.2f, -2.2f);
+            GameObject lazy = Spawn("LazySpawner", 2.2f, -2.8f);
             player.Run("press BombButton");
             Assert.True(Named("BombField").activeSelf);
             player.Run("tap 1200 300");
@@ -194,7 +250,6 @@ namespace Tests
             player.Run("frames 2");
             Assert.Equal("Main Menu", HostHooks.ActiveScene);
             Assert.Equal("5", TextOf("RecordText"));
-            Assert.Empty(HostHooks.Errors);
         }
 
         [Fact]

@@ -8,6 +8,12 @@ using Xunit;
 
 namespace Tests
 {
+    /// <summary>Fails a test on any error that the engine recorded while its scenes ran.</summary>
+    public abstract class SceneTest : IDisposable
+    {
+        public void Dispose() => Assert.Empty(HostHooks.Errors);
+    }
+
     /// <summary>Runs a scene on the engine stand-in, with its own save folder.</summary>
     public static class World
     {

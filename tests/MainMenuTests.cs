@@ -8,7 +8,7 @@ using static Tests.World;
 
 namespace Tests
 {
-    public class MainMenuTests
+    public class MainMenuTests : SceneTest
     {
         readonly StringWriter output = new StringWriter();
 
@@ -129,7 +129,6 @@ namespace Tests
             player = Menu();
             player.Run("frames 2");
             Assert.True(Find<Button>("AdButton").interactable);
-            Assert.Empty(HostHooks.Errors);
         }
 
         [Fact]
@@ -172,7 +171,6 @@ namespace Tests
                 player.Run("press " + pair.Item1);
                 Assert.Equal(pair.Item2, HostHooks.ActiveScene);
             }
-            Assert.Empty(HostHooks.Errors);
         }
 
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class StartTests
+    public class StartTests : SceneTest
     {
         [Fact]
         public void FirstLaunchGoesThroughSplashToTheTutorial()

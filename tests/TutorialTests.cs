@@ -9,7 +9,7 @@ using static Tests.World;
 
 namespace Tests
 {
-    public class TutorialTests
+    public class TutorialTests : SceneTest
     {
         readonly StringWriter output = new StringWriter();
 
@@ -83,7 +83,14 @@ namespace Tests
             player.Run("wait 2.5");
             Assert.True(Named("ArmyStep").activeSelf);
             player.Run("wait 10");
-            Assert.DoesNotContain(HostHooks.SceneObjects, o => o.name == "Grunt" || o.name == "Lazy" || o.name == "Threequarter");
+            Assert.DoesNotContain(HostHooks.SceneObjects, o => o.name == "Grunt" || o.name == "Threequarter");
+            Assert.True(Named("ArmyStep").activeSelf);
+            GameObject lazy = Named("Lazy");
+            while (lazy.GetComponent<Rigidbody2D>().velocity != Vector2.zero) player.Run("frames 1");
+            Named("Ball").transform.position = lazy.transform.position - new Vector3(1.5f, 0, 0);
+            Named("Ball").GetComponent<Rigidbody2D>().velocity = new Vector2(8, 0);
+            player.Run("wait 5.5");
+            Assert.False(lazy.activeSelf);
             player.Run("wait 3");
 
             Assert.True(Named("SirenStep").activeSelf);
@@ -117,7 +124,6 @@ namespace Tests
             player.Run("frames 1");
             Assert.Equal("Main Menu", HostHooks.ActiveScene);
             Assert.Equal(1, PlayerPrefs.GetInt("play_tutorial"));
-            Assert.Empty(HostHooks.Errors);
         }
 
         [Fact]

@@ -8,7 +8,7 @@ using static Tests.World;
 
 namespace Tests
 {
-    public class VersusTests
+    public class VersusTests : SceneTest
     {
         readonly StringWriter output = new StringWriter();
 
@@ -91,7 +91,6 @@ namespace Tests
             player.Run("press MenuButton");
             player.Run("frames 1");
             Assert.Equal("Main Menu", HostHooks.ActiveScene);
-            Assert.Empty(HostHooks.Errors);
         }
 
         [Fact]

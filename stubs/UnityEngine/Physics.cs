@@ -1,5 +1,6 @@
 // Stand-in for Unity's 2D physics, plain: bodies move by their velocity, new overlaps raise trigger
-// and collision messages, and a dynamic body is pushed out and bounced on the contact normal.
+// and collision messages; a dynamic body is pushed out and bounced on the contact normal, two
+// dynamic bodies trading momentum by their masses.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -162,9 +163,9 @@ namespace UnityEngine
             }
 
             // normal points from b towards a
-            float share = Dynamic(ba) && Dynamic(bb) ? 0.5f : 1f;
-            if (Dynamic(ba)) Bounce(ba, normal, depth * share);
-            if (Dynamic(bb)) Bounce(bb, -normal, depth * share);
+            if (Dynamic(ba) && Dynamic(bb)) Exchange(ba, bb, normal, depth);
+            else if (Dynamic(ba)) Bounce(ba, normal, depth);
+            else Bounce(bb, -normal, depth);
             if (!isNew) return;
             Tell(a.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = b.gameObject, collider = b });
             Tell(b.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = a.gameObject, collider = a });
@@ -175,6 +176,20 @@ namespace UnityEngine
             body.transform.position += (Vector3)(normal * depth);
             float into = Vector2.Dot(body.velocity, normal);
             if (into < 0) body.velocity -= normal * (2 * into);
+        }
+
+        /// <summary>Two dynamic bodies part by their masses and, closing, trade momentum along the
+        /// normal in a full bounce: the lighter one takes most of the push.</summary>
+        static void Exchange(Rigidbody2D a, Rigidbody2D b, Vector2 normal, float depth)
+        {
+            float wa = 1 / a.mass, wb = 1 / b.mass;
+            a.transform.position += (Vector3)(normal * (depth * wa / (wa + wb)));
+            b.transform.position -= (Vector3)(normal * (depth * wb / (wa + wb)));
+            float closing = Vector2.Dot(a.velocity - b.velocity, normal);
+            if (closing >= 0) return;
+            float impulse = -2 * closing / (wa + wb);
+            a.velocity += normal * (impulse * wa);
+            b.velocity -= normal * (impulse * wb);
         }
 
         static void Tell(GameObject go, string message, object arg)
