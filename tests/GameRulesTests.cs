@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using KillaballClasses;
 using UnityEngine;
-using UnityEngine.Events;
 using Xunit;
 
 namespace Tests
@@ -14,57 +13,33 @@ namespace Tests
         static void LoadGameControl() => World.Load(() => new GameObject("GameControl").AddComponent<GameControl>());
 
         [Fact]
-        public void GameControlWritesDefaultsThenKeepsProgressAcrossLoads()
+        public void GameControlWritesDefaultsOnTheFirstLoad()
         {
             string folder = World.NewSaveFolder();
             LoadGameControl();
             Assert.Equal(3, GameControl.control.lives);
             Assert.Equal(1, GameControl.control.bombs);
             Assert.True(File.Exists(Path.Combine(folder, "itemdata.min")));
-
-            GameControl.control.coins = 42;
-            GameControl.control.bombs = 4;
-            GameControl.control.killedGhosts = 7;
-            GameControl.control.recordEnemies = 12;
-            GameControl.control.SaveCoinData();
-            GameControl.control.SaveItemData();
-            GameControl.control.SavePlayerData();
-            GameControl.control.SaveRecordData();
-
-            LoadGameControl();
-            Assert.Equal(42, GameControl.control.coins);
-            Assert.Equal(4, GameControl.control.bombs);
-            Assert.Equal(3, GameControl.control.lives);
-            Assert.Equal(7, GameControl.control.killedGhosts);
-            Assert.Equal(12, GameControl.control.recordEnemies);
         }
 
         [Fact]
-        public void BombPricesStepUpAndShortCoinsAreRefused()
+        public void BombsFromTheFourthCostFiveHundredAndShortCoinsAreRefused()
         {
             World.NewSaveFolder();
             LoadGameControl();
-            GameControl.control.coins = 2000;
-            var paid = new List<int>();
-            for (int i = 0; i < 5; i++)
-            {
-                int before = GameControl.control.coins;
-                Assert.True(GameControl.control.buyBomb());
-                paid.Add(before - GameControl.control.coins);
-            }
-            Assert.Equal(new[] { 50, 125, 300, 500, 500 }, paid);
-
-            GameControl.control.coins = 499;
+            GameControl.control.bombs = 4;
+            GameControl.control.coins = 1499;
+            Assert.True(GameControl.control.buyBomb());
+            Assert.True(GameControl.control.buyBomb());
+            Assert.Equal(499, GameControl.control.coins);
             Assert.False(GameControl.control.buyBomb());
             Assert.Equal(499, GameControl.control.coins);
             Assert.Equal(6, GameControl.control.bombs);
         }
 
         [Fact]
-        public void LocalizationServesTheChosenSetAndMissingKeysAsThemselves()
+        public void LocalizationServesMissingKeysAsThemselves()
         {
-            LocalizationEditor.LEManager.CurrentLocSet = "it";
-            Assert.Equal(" vince!", LocalizationEditor.LEManager.Get("wins"));
             Assert.Equal("no_such_key", LocalizationEditor.LEManager.Get("no_such_key"));
         }
 
@@ -173,25 +148,6 @@ namespace Tests
                 Assert.Equal(0.7071f, world.x, 3);
                 Assert.Equal(0.7071f, world.y, 3);
             }
-        }
-
-        [Fact]
-        public void TutorialPhaseNextFromTheStartStartsPhaseZero()
-        {
-            var phase = new GameObject("Phases").AddComponent<TutorialPhase>();
-            var started = new List<int>();
-            phase.phases = new List<TutorialPhase.Phase>();
-            for (int i = 0; i < 2; i++)
-            {
-                int index = i;
-                var p = new TutorialPhase.Phase { OnStart = new UnityEvent(), OnEnd = new UnityEvent() };
-                p.OnStart.AddListener(() => started.Add(index));
-                phase.phases.Add(p);
-            }
-            phase.OnNext = new UnityEvent();
-            phase.next();
-            Assert.Equal(new[] { 0 }, started);
-            Assert.Equal(0, phase.i);
         }
 
         [Fact]

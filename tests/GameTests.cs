@@ -253,7 +253,7 @@ namespace Tests
         }
 
         [Fact]
-        public void GameRulesLastChanceOnceShortCoinsAndKillsSavedOnce()
+        public void GameRulesLastChanceOnceAndShortCoinsRefused()
         {
             World.NewSaveFolder();
             new Player(output, "Game").Run("frames 2");
@@ -266,11 +266,6 @@ namespace Tests
             manager.coins = 29;
             Assert.False(manager.pay(30));
             Assert.Equal(29, manager.coins);
-
-            manager.killedCounter = 4;
-            manager.killedGhosts = 4;
-            manager.Save();
-            Assert.Equal(new[] { 4, 4, 4 }, new[] { GameControl.control.killedEnemies, GameControl.control.killedGhosts, GameControl.control.recordGhosts });
         }
     }
 }

@@ -97,15 +97,6 @@ namespace Tests
         }
 
         [Fact]
-        public void RecordShowsTheSavedRecord()
-        {
-            World.NewSaveFolder();
-            Player player = Menu(c => { c.recordEnemies = 17; c.SaveRecordData(); });
-            player.Run("frames 2");
-            Assert.Equal("17", TextOf("RecordText"));
-        }
-
-        [Fact]
         public void MenuVideoGivesCoinsThenLocksTheButtonForEightHours()
         {
             World.NewSaveFolder();

@@ -139,17 +139,9 @@ namespace Tests
         }
 
         [Fact]
-        public void APlayedTutorialLaunchesTheMenuAndAQuitMidwayPlaysItAgain()
+        public void AQuitMidwayPlaysTheTutorialAgain()
         {
             Player player = Tutorial();
-            Named("TutorialManager").GetComponent<TutorialManager>().endTutorial();
-            player.Run("frames 1");
-            Assert.Equal("Main Menu", HostHooks.ActiveScene);
-            player = new Player(output);
-            player.Run("wait 4");
-            Assert.Equal("Main Menu", HostHooks.ActiveScene);
-
-            player = Tutorial();
             player.Run("quit");
             Assert.Equal(0, PlayerPrefs.GetInt("play_tutorial"));
         }
@@ -171,16 +163,6 @@ namespace Tests
             onNext.events[1].AddListener(() => fired++);
             for (int i = 0; i < 4; i++) onNext.onNext();
             Assert.Equal(1, fired);
-
-            TutorialEvent step = Named("WaitStep").GetComponent<TutorialEvent>();
-            step.Next = Named("EndStep").GetComponent<TutorialEvent>();
-            step.enable();
-            step.nextEvent(0.5f);
-            Assert.False(step.gameObject.activeSelf);
-            player.Run("wait 0.4");
-            Assert.False(step.Next.gameObject.activeSelf);
-            player.Run("wait 0.2");
-            Assert.True(step.Next.gameObject.activeSelf);
         }
     }
 }

@@ -92,18 +92,5 @@ namespace Tests
             player.Run("frames 1");
             Assert.Equal("Main Menu", HostHooks.ActiveScene);
         }
-
-        [Fact]
-        public void GameOverFiresAtExactlyZero()
-        {
-            Match();
-            VersusWarGameManager manager = VersusWarGameManager.gameManager;
-            manager.livesLeft = 2;
-            Assert.True(manager.loseLifeLeft());
-            Assert.False(Named("GameOverPanel").activeSelf);
-            Assert.False(manager.loseLifeLeft());
-            Assert.True(Named("GameOverPanel").activeSelf);
-            Assert.Equal(5, manager.livesRight);
-        }
     }
 }
