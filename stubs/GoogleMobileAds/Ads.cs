@@ -2,25 +2,17 @@
 // as with no network); Show writes a line naming the ad, as the phone's screen would show it, raises
 // the ad's events and unloads it.
 using System;
-using System.Collections.Generic;
 
 namespace GoogleMobileAds.Api
 {
-    public class Reward : EventArgs
-    {
-        public string Type = "coins";
-        public double Amount;
-    }
+    public class Reward : EventArgs { }
 
     public class AdRequest
     {
-        public readonly List<string> TestDevices = new List<string>();
-
         public class Builder
         {
-            readonly AdRequest request = new AdRequest();
-            public Builder AddTestDevice(string deviceId) { request.TestDevices.Add(deviceId); return this; }
-            public AdRequest Build() => request;
+            public Builder AddTestDevice(string deviceId) => this;
+            public AdRequest Build() => new AdRequest();
         }
     }
 
@@ -65,7 +57,7 @@ namespace GoogleMobileAds.Api
         public void Show()
         {
             if (!Showing("rewarded video")) return;
-            OnAdRewarded?.Invoke(this, new Reward { Amount = 1 });
+            OnAdRewarded?.Invoke(this, new Reward());
             Closed();
         }
     }

@@ -29,9 +29,8 @@ namespace UnityEngine
     public abstract class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Vector2 offset;
         public Bounds bounds => new Bounds(center, worldSize);
-        internal Vector2 center => (Vector2)transform.position + Vector2.Scale(offset, transform.localScale);
+        internal Vector2 center => transform.position;
         internal abstract Vector2 worldSize { get; }
 
         internal Rigidbody2D body
@@ -88,10 +87,10 @@ namespace UnityEngine
         static readonly HashSet<(int, int)> ignored = new HashSet<(int, int)>();
         internal static readonly HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
 
-        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
+        public static void IgnoreLayerCollision(int layer1, int layer2)
         {
-            if (ignore) { ignored.Add((layer1, layer2)); ignored.Add((layer2, layer1)); }
-            else { ignored.Remove((layer1, layer2)); ignored.Remove((layer2, layer1)); }
+            ignored.Add((layer1, layer2));
+            ignored.Add((layer2, layer1));
         }
 
         /// <summary>With a zero direction: the first collider on the mask's layers under the point.</summary>

@@ -53,7 +53,7 @@ namespace UnityEngine
         public TouchPhase phase;
     }
 
-    public enum KeyCode { None, Space, Escape, Return, A, D, L, S, W, UpArrow, DownArrow, LeftArrow, RightArrow }
+    public enum KeyCode { None, Space, Escape, A, L }
 
     /// <summary>What the host set for this frame.</summary>
     public static class Input
