@@ -17,8 +17,8 @@ namespace Tests
 
         static Rigidbody2D Ball => Named("Ball").GetComponent<Rigidbody2D>();
 
-        /// <summary>A started match with its spawners held back, so that only what a test places meets the ball.</summary>
-        Player Match(System.Action<GameControl> saved = null)
+        /// <summary>A started match, its spawners held back unless asked for, so that only what a test places meets the ball.</summary>
+        Player Match(System.Action<GameControl> saved = null, bool spawners = false)
         {
             var player = new Player(output, "Game");
             if (saved != null)
@@ -29,7 +29,7 @@ namespace Tests
             player.Run("frames 2");
             player.Run("tap 960 540");
             player.Run("frames 1");
-            Named("Spawners").SetActive(false);
+            Named("Spawners").SetActive(spawners);
             return player;
         }
 
@@ -147,10 +147,7 @@ namespace Tests
         public void StartedSpawnersTakeEachEnemyAndPickUpFromTheirPools()
         {
             World.NewSaveFolder();
-            var player = new Player(output, "Game");
-            player.Run("frames 2");
-            player.Run("tap 960 540");
-            player.Run("frames 1");
+            Player player = Match(spawners: true);
             var pooled = HostHooks.SceneObjects.Where(o => !o.activeSelf && o.name.EndsWith("(Clone)")).ToList();
             var seen = new System.Collections.Generic.Dictionary<string, GameObject>();
             for (int i = 0; i < 12 * 60; i++)
