@@ -130,6 +130,8 @@ namespace Host
             // Light, so that the ball keeps its course through what it hits.
             enemy.AddComponent<Rigidbody2D>().mass = 0.02f;
             enemy.AddComponent<PutMeInPool>();
+            // A threequarter dies through its own CachedDestroyScript (see Game).
+            if (type == EnemyType.THREEQUARTER) return HostHooks.MakePrefab(enemy);
             DestroyScript destroy = enemy.AddComponent<DestroyScript>();
             destroy.MyType = type;
             destroy.ExplosionPrefab = explosion;

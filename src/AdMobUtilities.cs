@@ -100,7 +100,7 @@ public class AdMobUtilities : MonoBehaviour
     {
         if (!rewardBasedVideoMenu.IsLoaded())
         {
-            RequestMenuReward();
+            loadMenuRewardAd(RequestMenuReward());
         }
         rewardBasedVideoMenu.Show();
         RequestMenuReward();

@@ -8,9 +8,9 @@ public class BombExplosion : MonoBehaviour
     {
         if (other.gameObject.CompareTag(ENEMY_TAG))
         {
-            // Every Enemy-tagged object needs a DestroyScript. Pooled enemies leave through
-            // PutMeInPool.die, and others are just deactivated.
-            other.gameObject.GetComponent<DestroyScript>().PlayEffect();
+            // Every Enemy-tagged object needs a destroy script of any kind. Pooled enemies leave
+            // through PutMeInPool.die, and others are just deactivated.
+            other.gameObject.GetComponent<PlayEffectInterface>().PlayEffect();
             if (other.gameObject.GetComponent<PutMeInPool>())
             {   other.gameObject.GetComponent<PutMeInPool>().die();  }
             else

@@ -35,5 +35,6 @@ public class Fade : MonoBehaviour
 		}
 		
 		alpha = max;
+		texture.color = new Color(texture.color.r, texture.color.g, texture.color.b, alpha);
 	}
 }

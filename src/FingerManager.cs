@@ -64,6 +64,7 @@ public class FingerManager : MonoBehaviour {
 							    || touch.position.y >= Left.topRightButton.y))
 							{
 								setFinger(Left, touch);
+								freeLeft = false;
 							}
 						}
 						else if (freeRight && touch.position.x > Right.leftScreenX
@@ -74,13 +75,14 @@ public class FingerManager : MonoBehaviour {
 							    || touch.position.y >= Right.topRightButton.y)))
 						{
 							setFinger(Right, touch);
+							freeRight = false;
 						}
 					}
 				}   
 			}
 			
-			// The flags date from before this frame's assignments, so this runs only if a paddle
-			// was already held.
+			// Runs once a paddle is held; a touch claimed this frame is still in its Began phase
+			// and moves nothing yet.
 			if (!freeLeft || !freeRight)
 			{
 				for (int i = 0; i < Input.touchCount; ++i)

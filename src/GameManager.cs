@@ -34,10 +34,11 @@ public class GameManager : MonoBehaviour{
             gameManager = this;
         }
         else if (gameManager != this){
+            // A duplicate leaves at once, so it does not re-initialise the surviving manager
+            // through the static instance.
             Destroy(gameObject);
+            return;
         }
-        // Runs even on a duplicate being destroyed, and every body writes through the static
-        // instance, so a duplicate re-initialises the surviving manager.
         start();
     }
 

@@ -49,7 +49,7 @@ public class TutorialPhase : MonoBehaviour
         int prev = i;
         i = Mathf.Max(i - 1, 0);
 
-        // Landing on phase 0 re-fires the tutorial's OnStart.
+        // Landing on phase 0 ends the phase left, if any, and re-fires the tutorial's OnStart.
         if (i > 0)
         {
             phases[prev].OnEnd.Invoke();
@@ -58,6 +58,7 @@ public class TutorialPhase : MonoBehaviour
         }
         else if (i == 0)
         {
+            if (prev > 0) phases[prev].OnEnd.Invoke();
             OnStart.Invoke();
             phases[i].OnStart.Invoke();
         }

@@ -17,7 +17,8 @@ public class TutorialStateManager : MonoBehaviour {
 	}
 
 	public void pause() {
-		scaleInRunningState = Time.timeScale;
+		// A second pause keeps the running speed recorded by the first.
+		if (Time.timeScale > 0f) scaleInRunningState = Time.timeScale;
 		Time.timeScale = 0f;
 		
 		for (int i = 0; i < animators.Length; i++) animators[i].enabled = false;

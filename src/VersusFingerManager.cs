@@ -49,6 +49,7 @@ public class VersusFingerManager : MonoBehaviour {
 									continue;
 								}
 								setFinger(Left, incTouch);
+								freeLeft = false;
 								// A touch claimed by the left pad is not offered to the right pad.
 								continue;
 							}	
@@ -63,6 +64,7 @@ public class VersusFingerManager : MonoBehaviour {
 									continue;
 								}
 								setFinger(Right, incTouch);
+								freeRight = false;
 							}
 						}
 					}

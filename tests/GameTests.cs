@@ -183,13 +183,15 @@ namespace Tests
             Player player = Match();
             GameObject wanderer = Spawn("WandererSpawner", 2.2f, -2.2f);
             GameObject lazy = Spawn("LazySpawner", 2.2f, -2.8f);
+            GameObject threequarter = Spawn("ThreequarterSpawner", 3, -1.5f);
             player.Run("press BombButton");
             Assert.True(Named("BombField").activeSelf);
             player.Run("tap 1200 300");
             player.Run("frames 2");
             Assert.Equal(0, GameManager.gameManager.bombs);
-            Assert.False(wanderer.activeSelf || lazy.activeSelf);
-            Assert.Equal(2, GameManager.gameManager.killedCounter);
+            Assert.False(wanderer.activeSelf || lazy.activeSelf || threequarter.activeSelf);
+            Assert.Equal(3, GameManager.gameManager.killedCounter);
+            Assert.Equal(1, GameManager.gameManager.killedThreequarters);
             Assert.False(Named("BombField").activeSelf);
         }
 
@@ -262,6 +264,10 @@ namespace Tests
 
             manager.coins = 29;
             Assert.False(manager.pay(30));
+            Assert.Equal(29, manager.coins);
+
+            new GameObject("SecondManager").AddComponent<GameManager>();
+            Assert.Same(manager, GameManager.gameManager);
             Assert.Equal(29, manager.coins);
         }
     }

@@ -133,6 +133,7 @@ namespace Tests
             player.Run("press PauseButton");
             Assert.Equal(0, Time.timeScale);
             Assert.False(Named("DialogueBox").GetComponent<Animator>().enabled);
+            Named("TutorialStateManager").GetComponent<TutorialStateManager>().pause();
             player.Run("press ResumeButton");
             Assert.Equal(1, Time.timeScale);
             Assert.True(Named("DialogueBox").GetComponent<Animator>().enabled);
@@ -163,6 +164,25 @@ namespace Tests
             onNext.events[1].AddListener(() => fired++);
             for (int i = 0; i < 4; i++) onNext.onNext();
             Assert.Equal(1, fired);
+        }
+
+        [Fact]
+        public void PhasesEndTheOneLeftAndStartTheOneReachedEitherWay()
+        {
+            Tutorial();
+            var tutorial = new GameObject("Phases").AddComponent<TutorialPhase>();
+            var log = new System.Collections.Generic.List<string>();
+            for (int n = 0; n < 2; n++)
+            {
+                var phase = new TutorialPhase.Phase { OnStart = new UnityEvent(), OnEnd = new UnityEvent() };
+                string at = n.ToString();
+                phase.OnStart.AddListener(() => log.Add("start " + at));
+                phase.OnEnd.AddListener(() => log.Add("end " + at));
+                tutorial.phases.Add(phase);
+            }
+            tutorial.jump(1);
+            tutorial.previous();
+            Assert.Equal(new[] { "start 1", "end 1", "start 0" }, log);
         }
     }
 }

@@ -22,13 +22,12 @@ namespace KillaballClasses {
 		}
 
 		/// <summary>
-		/// This throws on an empty pool. Remove drops the first matching reference, so with
-		/// duplicates an earlier slot goes.
+		/// This throws on an empty pool.
 		/// </summary>
 		public GameObject RemoveLast ()
 		{
 			GameObject lastItem = pool [pool.Count - 1];
-			pool.Remove (lastItem);
+			pool.RemoveAt (pool.Count - 1);
 			return lastItem;
 		}
 	}
