@@ -6,10 +6,6 @@ public class BombManager : MonoBehaviour {
 	private static Vector2 VELOCITY = new Vector2(0, -3);
 	private static string BALL_TAG = "Bullet";
 	
-	public BombManager()
-	{
-	}
-
 	void OnEnable()
 	{
 		// Pooled objects are re-enabled rather than created, so the fall speed is set again on

@@ -6,11 +6,6 @@ public class BombShop : MonoBehaviour {
 	public TextAnimator BombsText;
 	public TextAnimator BombCostText;
 
-	public BombShop()
-	{
-
-	}
-
 	void Start () {
 		CoinsText.setNeutral(GameControl.control.coins.ToString(), false);
 		BombsText.setNeutral(GameControl.control.bombs.ToString(), false);

@@ -5,11 +5,6 @@ public class CachedDestroyScript : RawDestroyScript, PlayEffectInterface {
 	
 	public float disableEffectTime = 0.5f;
 
-	public CachedDestroyScript()
-	{
-
-	}
-
 	public override void PlayEffect()
 	{
 		if (MyType != EnemyType.non)

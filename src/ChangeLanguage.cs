@@ -12,11 +12,6 @@ public class ChangeLanguage : MonoBehaviour {
 	/// </summary>
 	private int index = -1;
 	
-	public ChangeLanguage()
-	{
-
-	}
-
 	void Start () 
 	{
 		// Flags are matched by position, so the flags array must follow this order.

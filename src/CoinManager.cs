@@ -8,11 +8,6 @@ public class CoinManager : MonoBehaviour {
 	private static Vector2 VELOCITY = new Vector2(0, -3);
 	private static string BALL_TAG = "Bullet";
 
-	public CoinManager()
-	{
-
-	}
-
 	void OnEnable()
 	{
 		GetComponent<Rigidbody2D>().velocity = VELOCITY;

@@ -3,11 +3,6 @@ using UnityEngine;
 public class DestroyScript : RawDestroyScript, PlayEffectInterface {	
 	public EnemyType MyType;
 	
-	public DestroyScript()
-	{
-
-	}
-
 	public override void PlayEffect()
 	{
 		if (MyType != EnemyType.non)

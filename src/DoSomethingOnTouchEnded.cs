@@ -6,11 +6,6 @@ using UnityEngine.UI;
 public class DoSomethingOnTouchEnded : MonoBehaviour {
 	public Button Button;
 
-	public DoSomethingOnTouchEnded()
-	{
-	
-	}
-
 	public void doThatThing(bool interactable)
 	{
 		// With no button assigned, the call does nothing.

@@ -4,11 +4,6 @@ using UnityEngine;
 public class FXManager : MonoBehaviour {
 	public GameAudio WhichAudio = GameAudio.FX;
 
-	public FXManager()
-	{
-
-	}
-
 	void Start ()
 	{
 		// Mute is read once at Start, so a later change of the setting does not reach this source.

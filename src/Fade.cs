@@ -10,8 +10,6 @@ public class Fade : MonoBehaviour
 	
 	private float fade;
 	
-	public Fade() {}
-	
 	// Use this for initialization
 	void Start ()
 	{

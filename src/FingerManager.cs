@@ -13,11 +13,6 @@ public class FingerManager : MonoBehaviour {
 	/// </summary>
 	private Vector2 reset = new Vector2(-1,-1);
 
-	public FingerManager()
-	{
-
-	}
-
 	// Use this for initialization
 	void Start () {
 	

@@ -15,8 +15,6 @@ class PlayerData
 	public int threequarters;
 	public int ghosts;
 	public int lazies;
-
-	public PlayerData() {}
 }
 
 /// <summary>
