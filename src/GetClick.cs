@@ -17,7 +17,7 @@ public class GetClick : MonoBehaviour{
     public bool pauseOnDisable;
     [Tooltip("Layer of the object that has the tutorial. For filtering other colliders")] public LayerMask layer;
 
-    private Vector2 worldPoind;
+    private Vector2 worldPoint;
     private RaycastHit2D hit;
     
     
@@ -42,9 +42,9 @@ public class GetClick : MonoBehaviour{
             }
 
             if (Input.GetMouseButtonUp(0)){
-                worldPoind = mainCamera.ScreenToWorldPoint(Input.mousePosition);
+                worldPoint = mainCamera.ScreenToWorldPoint(Input.mousePosition);
                 // Zero-direction ray acts as a point test at the pointer position.
-                hit = Physics2D.Raycast(worldPoind, Vector2.zero, Mathf.Infinity, layer.value);
+                hit = Physics2D.Raycast(worldPoint, Vector2.zero, Mathf.Infinity, layer.value);
 
                 // Only the first collider on the layer counts; another overlapping one in front
                 // blocks the click.

@@ -16,7 +16,7 @@ public class GetHold : MonoBehaviour{
     public bool pauseOnDisable;
     [Tooltip("Layer of the object that has the tutorial. For filtering other colliders")] public LayerMask layer;
 
-    private Vector2 worldPoind;
+    private Vector2 worldPoint;
     private RaycastHit2D hit;
     
 
@@ -39,9 +39,9 @@ public class GetHold : MonoBehaviour{
             }
 
             if (Input.GetMouseButton(0)){
-                worldPoind = mainCamera.ScreenToWorldPoint(Input.mousePosition);
+                worldPoint = mainCamera.ScreenToWorldPoint(Input.mousePosition);
                 // Zero-direction ray tests the point under the pointer, filtered by layer.
-                hit = Physics2D.Raycast(worldPoind, Vector2.zero, Mathf.Infinity, layer.value);
+                hit = Physics2D.Raycast(worldPoint, Vector2.zero, Mathf.Infinity, layer.value);
 
                 if (hit.collider == coll){
                     OnHold.Invoke();

@@ -7,10 +7,10 @@ public class LoadRequestedSceneSplash : MonoBehaviour{
 
     private void Start(){
         // Waits the splash time, then creates the controller that loads the requested scene.
-        Invoke("LoadRequestedScenee", Constants.SPLASH_SCENE_WAIT_TIME);
+        Invoke("LoadRequestedScene", Constants.SPLASH_SCENE_WAIT_TIME);
     }
 
-    private void LoadRequestedScenee(){
+    private void LoadRequestedScene(){
         loadingSC = new LoadingSceneController();
     }
 }

@@ -21,9 +21,9 @@ public class SpeedUp : MonoBehaviour {
 	public void resetSpeed() {
 		// Each reset lowers the speed and raises the floor, e.g. maxSpeed 12 with increment 1
 		// gives 11, and MIN_SPEED becomes 11.
-		float tmp = ball.maxSpeed - INCREMENT_BETWEEN_MATCHES;
-		if (tmp > MIN_SPEED) {
-			ball.maxSpeed = tmp;
+		float reducedSpeed = ball.maxSpeed - INCREMENT_BETWEEN_MATCHES;
+		if (reducedSpeed > MIN_SPEED) {
+			ball.maxSpeed = reducedSpeed;
 			MIN_SPEED = ball.maxSpeed;
 		}
 		else {

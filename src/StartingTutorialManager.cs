@@ -21,7 +21,7 @@ public class StartingTutorialManager : MonoBehaviour {
 
     // true if heading to end position, false if heading to start position
     private bool going = true;
-    private Vector2 tempV;
+    private Vector2 symbolPosition;
     private Vector2 minus1;
 
 	// Use this for initialization
@@ -47,10 +47,10 @@ public class StartingTutorialManager : MonoBehaviour {
                 going = false;
             }
 
-            tempV = Vector2.Lerp(start, end, t / moveDuration);
+            symbolPosition = Vector2.Lerp(start, end, t / moveDuration);
 
-            touchSymbolLeft.localPosition = tempV;
-            touchSymbolRight.localPosition = Vector2.Scale(tempV, minus1);
+            touchSymbolLeft.localPosition = symbolPosition;
+            touchSymbolRight.localPosition = Vector2.Scale(symbolPosition, minus1);
         } else if(t >= restartingDuration) {
             t = 0;
             going = true;

@@ -20,12 +20,12 @@ public class SynchAd : MonoBehaviour {
         myButton = GetComponent<Button>();        
         // Saves the button's inspector colors as the ready look; the copy then gets the disabled
         // color for normal and highlighted.
-        ColorBlock tmp = readyColors = myButton.colors;
+        ColorBlock colors = readyColors = myButton.colors;
 
-        tmp.normalColor = disabledColor;
-        tmp.highlightedColor = disabledColor;
+        colors.normalColor = disabledColor;
+        colors.highlightedColor = disabledColor;
         
-        notReadyColors = tmp;
+        notReadyColors = colors;
 
         // Starts not ready until setReady is called from outside.
         setNotReady();

@@ -84,9 +84,9 @@ public class TextAnimator : MonoBehaviour {
         if(animateChildren) {
             if(children == null)
                 initChildren();
-            foreach(TextAnimator t_ in children) {
+            foreach(TextAnimator child in children) {
                 // Children get isChild false, so each resets its own scale and color, but no text.
-                t_.setNeutral(null, false);
+                child.setNeutral(null, false);
             }
         }
     }

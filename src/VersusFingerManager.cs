@@ -73,28 +73,28 @@ public class VersusFingerManager : MonoBehaviour {
 			if (!freeLeft || !freeRight) {
 				for (int i = 0; i < Input.touchCount; i++) {
 					Touch incTouch = Input.GetTouch(i);
-					VersusMoveWithTouch getVMWT = null;
+					VersusMoveWithTouch move = null;
 
 					// Touches are matched by fingerId, not by index, since indices shift as
 					// fingers lift.
 					if (Left.currentTouchFingerId == incTouch.fingerId)
-						getVMWT = Left;
+						move = Left;
 					else if (Right.currentTouchFingerId == incTouch.fingerId)
-						getVMWT = Right;
+						move = Right;
 
-					if (getVMWT != null) {
+					if (move != null) {
 						if (incTouch.phase == TouchPhase.Moved || incTouch.phase == TouchPhase.Stationary)
-							getVMWT.currentPosition = incTouch.position;
+							move.currentPosition = incTouch.position;
 						else if (incTouch.phase == TouchPhase.Ended) {
 							// Lifting releases the pad first, then launches from it; a cancel only
 							// releases.
-							resetFinger(getVMWT);
-							if (getVMWT.LauncherWithTouch != null) {
-								getVMWT.LauncherWithTouch.launch(getVMWT.gameObject);
+							resetFinger(move);
+							if (move.LauncherWithTouch != null) {
+								move.LauncherWithTouch.launch(move.gameObject);
 							}
 						}
 						else if (incTouch.phase == TouchPhase.Canceled)
-							resetFinger(getVMWT);
+							resetFinger(move);
 					}	
 				}
 			}

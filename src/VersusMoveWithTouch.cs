@@ -65,9 +65,9 @@ public class VersusMoveWithTouch : MonoBehaviour {
 
 		// Abs lets MaxY be entered with either sign; the limits are symmetric around y zero.
 		MaxY = Mathf.Abs(MaxY);
-		Vector2 tmpVec = new Vector2(0f, MaxY);
-		maxPositiveScreenY = main.WorldToScreenPoint(tmpVec).y;
-		maxNegativeScreenY = main.WorldToScreenPoint(tmpVec * -1f).y;
+		Vector2 worldPointPositive = new Vector2(0f, MaxY);
+		maxPositiveScreenY = main.WorldToScreenPoint(worldPointPositive).y;
+		maxNegativeScreenY = main.WorldToScreenPoint(worldPointPositive * -1f).y;
 
 		//Due to buttons having different shapes
 		if (button != null) {
