@@ -20,7 +20,7 @@ public class AdButtonManager : MonoBehaviour
     public const int MAX_ADS_PER_INTERVAL = 1;
     public const int ADS_INTERVAL_HOURS = 8;
 
-    public static TimeSpan ADS_INTERVAL_TIMESPAN = TimeSpan.FromHours(8);
+    public static TimeSpan ADS_INTERVAL_TIMESPAN = TimeSpan.FromHours(ADS_INTERVAL_HOURS);
 
     public Timer timer;
 

@@ -67,7 +67,7 @@ public class AdMobMenu : MonoBehaviour
         GameControl.control.coins += AdMobUtilities.RewardMenu;
         GameControl.control.SaveCoinData();
         CoinsText.text = GameControl.control.coins.ToString();
-        GameControl.control.adWatched(1);
+        GameControl.control.adWatched(AdButtonManager.MAX_ADS_PER_INTERVAL);
         manager.notifyImpression();
     }
 
@@ -77,7 +77,7 @@ public class AdMobMenu : MonoBehaviour
         GameControl.control.coins += AdMobUtilities.RewardMenu;
         GameControl.control.SaveCoinData();
         CoinsText.text = GameControl.control.coins.ToString();
-        GameControl.control.adWatched(1);
+        GameControl.control.adWatched(AdButtonManager.MAX_ADS_PER_INTERVAL);
         manager.notifyImpression();
     }
 

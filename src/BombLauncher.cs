@@ -51,11 +51,11 @@ public class BombLauncher : MonoBehaviour
                 if(notAlreadyTouchedSides(t))
                 {
                     // Only TouchPhase.Began counts, so a held finger throws a single bomb.
-                    if (Input.GetTouch(i).phase == TouchPhase.Began && isInsideField(t.position))
+                    if (t.phase == TouchPhase.Began && isInsideField(t.position))
                     {
                         // The Vector2 keeps only x and y, so the bomb spawns at z 0.
-                        Vector2 difference = main.ScreenToWorldPoint(t.position);
-                        launch(difference);
+                        Vector2 worldPoint = main.ScreenToWorldPoint(t.position);
+                        launch(worldPoint);
                     }
                 }
             }
@@ -84,9 +84,7 @@ public class BombLauncher : MonoBehaviour
         // With zero bombs, nothing spawns, no sound plays and OnBombLaunch is not raised.
         if (GameManager.gameManager.bombs > 0)
         {
-            Vector2 launchPoint = whereInTheWorld;
-
-            Instantiate(BombPrefab, launchPoint, Quaternion.identity);
+            Instantiate(BombPrefab, whereInTheWorld, Quaternion.identity);
             FX.PlayBombExplosion();
             GameManager.gameManager.loseBomb(true);
 

@@ -66,12 +66,12 @@ public class MoveWithTouch : MonoBehaviour{
 
         // Button rectangle is stored in screen space so touches on it can be told apart.
         if (button != null){
-            Vector3[] vector3s = new Vector3[4];
+            Vector3[] corners = new Vector3[4];
             RectTransform rt = button.GetComponent<RectTransform>();
-            rt.GetWorldCorners(vector3s);
+            rt.GetWorldCorners(corners);
             // Corner 0 is bottom-left and 2 is top-right in GetWorldCorners order.
-            bottomLeftButton = (Vector2) main.WorldToScreenPoint(vector3s[0]);
-            topRightButton = (Vector2) main.WorldToScreenPoint(vector3s[2]);
+            bottomLeftButton = main.WorldToScreenPoint(corners[0]);
+            topRightButton = main.WorldToScreenPoint(corners[2]);
         }
     }
 

@@ -46,7 +46,7 @@ public class OnNextTutorialPad : MonoBehaviour {
                 break;
             default:
                 break;
-        };
+        }
     }
 
     public void OnEnd() {

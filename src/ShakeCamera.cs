@@ -17,7 +17,7 @@ public class ShakeCamera : MonoBehaviour {
     {
         // Caches the transform; the rest position is taken once here, so moving the camera later
         // makes reset snap back to the old spot.
-        myTransform = GetComponent<Transform>(); ;
+        myTransform = GetComponent<Transform>();
 
         originalPosition = myTransform.position;
         originalScale = myTransform.localScale;

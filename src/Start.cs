@@ -6,12 +6,13 @@ public class Start : MonoBehaviour {
         // Switches off all Debug logging for the rest of the run.
         Debug.logger.logEnabled = false;
 
-        // A missing key or 0 sends to the tutorial; 1 to the main menu; any other value loads
+        // A missing key or NO sends to the tutorial; YES to the main menu; any other value loads
         // nothing.
-        if (!PlayerPrefs.HasKey("play_tutorial") || PlayerPrefs.GetInt("play_tutorial") == 0) {
+        if (!PlayerPrefs.HasKey(TutorialManager.PLAYED_TUTORIAL_PREF)
+            || PlayerPrefs.GetInt(TutorialManager.PLAYED_TUTORIAL_PREF) == TutorialManager.NO) {
             SceneController.LoadLevelSplash("Tutorial");
         }
-        else if (PlayerPrefs.GetInt("play_tutorial") == 1) {
+        else if (PlayerPrefs.GetInt(TutorialManager.PLAYED_TUTORIAL_PREF) == TutorialManager.YES) {
             SceneController.LoadLevelSplash("Main Menu");
         }
     }

@@ -31,8 +31,7 @@ public class Toast : MonoBehaviour {
     /// at the end.
     /// </summary>
     private IEnumerator FadeAway() {
-        float alpha;
-        alpha = 0.0F;
+        float alpha = 0.0F;
 
         while (alpha < 1) {
             text.color = new Color(text.color.r, text.color.g, text.color.b, alpha);
